@@ -38,19 +38,13 @@ public static class Program
     static void Wypisz(GameObject gracz)
     {
         GameObject[] obiekty = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
-        int pociski = obiekty.Count(o => o.GetComponent<Pocisk>() != null);
         string kwadraty = string.Join("; ", obiekty.Select(o => o.GetComponent<PoruszanieKwadrat>()).Where(k => k != null).Select(k =>
         {
             Material material = k.transform.Find("Szpadel").GetComponent<Renderer>().material;
-            string emisja = material.IsKeywordEnabled("_EMISSION") ? "" : ", no emission";
-            return $"{k.transform.position} HP {k.HP:F0} colour ({material.color.r:F2}, {material.color.g:F2}){emisja}";
+            return $"{k.transform.position} HP {k.HP:F0} red {material.color.r:F2} green {material.color.g:F2}{(material.IsKeywordEnabled("_EMISSION") ? "" : " unlit")}";
         }));
-        Console.WriteLine($"{Time.time:F1} s: player {gracz.transform.position}, pitch of head and triangles {Pochylenie(gracz, "Glowa"):F0} and {Pochylenie(gracz, "Trojkaty"):F0}, projectiles {pociski}, cubes: {kwadraty}");
+        Console.WriteLine($"{Time.time:F1} s: player {gracz.transform.position}, pitch {Pochylenie(gracz, "Glowa"):F0}/{Pochylenie(gracz, "Trojkaty"):F0}, projectiles {obiekty.Count(o => o.GetComponent<Pocisk>() != null)}, cubes: {kwadraty}");
     }
 
-    static float Pochylenie(GameObject gracz, string nazwa)
-    {
-        float pochylenie = gracz.transform.Find(nazwa).localRotation.eulerAngles.x;
-        return pochylenie > 180 ? pochylenie - 360 : pochylenie;
-    }
+    static float Pochylenie(GameObject gracz, string nazwa) => (gracz.transform.Find(nazwa).localRotation.eulerAngles.x + 180) % 360 - 180;
 }

@@ -8,8 +8,8 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        internal static readonly List<GameObject> scena = new List<GameObject>();
-        internal static readonly List<GameObject> doZniszczenia = new List<GameObject>();
+        internal static readonly List<GameObject> scena = new();
+        internal static readonly List<GameObject> doZniszczenia = new();
 
         // Host: one frame, in Unity's order: Start on the scripts new to it, physics, Update, then the removals.
         public static void Step(float deltaTime)
@@ -58,7 +58,7 @@ namespace UnityEngine
 
         // Calls the script's own method, private as the scripts write them, as Unity does.
         internal static void Wywolaj(MonoBehaviour skrypt, string metoda, params object[] argumenty) =>
-            skrypt.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(skrypt, argumenty.Length == 0 ? null : argumenty);
+            skrypt.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(skrypt, argumenty);
     }
 
     public static class Time
@@ -69,9 +69,9 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static readonly HashSet<KeyCode> klawisze = new HashSet<KeyCode>();
-        internal static readonly HashSet<int> przyciski = new HashSet<int>(), wcisniete = new HashSet<int>();
-        internal static readonly Dictionary<string, float> osie = new Dictionary<string, float>();
+        internal static readonly HashSet<KeyCode> klawisze = new();
+        internal static readonly HashSet<int> przyciski = new(), wcisniete = new();
+        internal static readonly Dictionary<string, float> osie = new();
 
         public static bool GetKey(KeyCode key) => klawisze.Contains(key);
         public static bool GetMouseButton(int button) => przyciski.Contains(button);
@@ -79,17 +79,7 @@ namespace UnityEngine
         public static float GetAxis(string axisName) => osie.GetValueOrDefault(axisName);
 
         // Host: held keys, buttons and axes; a button that goes down counts as down for the next frame only.
-        public static void SetKey(KeyCode key, bool held)
-        {
-            if (held)
-            {
-                klawisze.Add(key);
-            }
-            else
-            {
-                klawisze.Remove(key);
-            }
-        }
+        public static void SetKey(KeyCode key, bool held) => _ = held ? klawisze.Add(key) : klawisze.Remove(key);
 
         public static void SetMouseButton(int button, bool held)
         {

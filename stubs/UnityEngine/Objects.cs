@@ -28,8 +28,8 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        internal readonly List<Component> komponenty = new List<Component>();
-        public bool activeSelf { get; private set; } = true;
+        internal readonly List<Component> komponenty = new();
+        bool aktywny = true;
 
         public GameObject(string name)
         {
@@ -40,8 +40,8 @@ namespace UnityEngine
 
         public Transform transform => (Transform)komponenty[0];
         public GameObject gameObject => this;
-        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public void SetActive(bool value) => activeSelf = value;
+        public bool activeInHierarchy => aktywny && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public void SetActive(bool value) => aktywny = value;
         public T GetComponent<T>() => komponenty.OfType<T>().FirstOrDefault();
 
         public T AddComponent<T>() where T : Component, new()
@@ -69,20 +69,19 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        internal readonly List<Transform> dzieci = new List<Transform>();
+        internal readonly List<Transform> dzieci = new();
         Transform rodzic;
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
 
-        // Keeps the local position and rotation.
+        // Host: keeps the local position and rotation.
         public Transform parent
         {
             get => rodzic;
             set
             {
-                rodzic?.dzieci.Remove(this);
                 rodzic = value;
-                value?.dzieci.Add(this);
+                value.dzieci.Add(this);
             }
         }
 
@@ -127,7 +126,7 @@ namespace UnityEngine
 
     public class Material
     {
-        readonly HashSet<string> slowa = new HashSet<string> { "_EMISSION" };
+        readonly HashSet<string> slowa = new() { "_EMISSION" };
         public Color color;
         public void DisableKeyword(string keyword) => slowa.Remove(keyword);
         public bool IsKeywordEnabled(string keyword) => slowa.Contains(keyword);
@@ -140,7 +139,7 @@ namespace UnityEngine
 
     public static class Resources
     {
-        static readonly Dictionary<string, Func<GameObject>> prefaby = new Dictionary<string, Func<GameObject>>();
+        static readonly Dictionary<string, Func<GameObject>> prefaby = new();
 
         // Host: registers the prefab that Load hands out under this name; Instantiate builds a copy with build.
         public static void Add(string name, Func<GameObject> build) => prefaby[name] = build;

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using N = System.Numerics;
 
 namespace UnityEngine
 {
@@ -15,22 +16,12 @@ namespace UnityEngine
         // The fraction of direction, up to limit, at which the ray from start first meets the box; 0 from inside.
         internal float? Trafienie(Vector3 start, Vector3 direction, float limit)
         {
-            float[] s = { start.x, start.y, start.z }, d = { direction.x, direction.y, direction.z };
-            float[] od = { min.x, min.y, min.z }, doo = { max.x, max.y, max.z };
+            N.Vector3 t1 = (N.Vector3)(min - start) / direction, t2 = (N.Vector3)(max - start) / direction;
             float blisko = 0, daleko = limit;
             for (int i = 0; i < 3; i++)
             {
-                if (d[i] == 0)
-                {
-                    if (s[i] < od[i] || s[i] > doo[i])
-                    {
-                        return null;
-                    }
-                    continue;
-                }
-                float t1 = (od[i] - s[i]) / d[i], t2 = (doo[i] - s[i]) / d[i];
-                blisko = Math.Max(blisko, Math.Min(t1, t2));
-                daleko = Math.Min(daleko, Math.Max(t1, t2));
+                blisko = Math.Max(blisko, Math.Min(t1[i], t2[i]));
+                daleko = Math.Min(daleko, Math.Max(t1[i], t2[i]));
             }
             return blisko <= daleko ? blisko : null;
         }
@@ -41,7 +32,7 @@ namespace UnityEngine
         internal static IEnumerable<BoxCollider> Zderzacze => Engine.scena.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<BoxCollider>()).Where(z => z != null);
 
         public static bool CheckSphere(Vector3 position, float radius) =>
-            Zderzacze.Any(z => Vector3.Distance(position, System.Numerics.Vector3.Clamp(position, z.min, z.max)) <= radius);
+            Zderzacze.Any(z => Vector3.Distance(position, N.Vector3.Clamp(position, z.min, z.max)) <= radius);
 
         public static bool Raycast(Vector3 origin, Vector3 direction) => Zderzacze.Any(z => z.Trafienie(origin, direction, float.PositiveInfinity) != null);
     }
@@ -64,21 +55,30 @@ namespace UnityEngine
         {
             predkosc.y -= 9.81f * deltaTime;
             Vector3 ruch = predkosc * deltaTime;
-            (BoxCollider zderzacz, float? t) trafienie = Physics.Zderzacze.Where(z => z.GetComponent<Rigidbody>() == null)
-                .Select(z => (z, z.Trafienie(transform.position, ruch, 1))).Where(h => h.Item2 != null).OrderBy(h => h.Item2).FirstOrDefault();
-            transform.position = transform.position + ruch * (trafienie.t ?? 1);
-            if (trafienie.zderzacz != null)
+            BoxCollider zderzacz = null;
+            float t = 1;
+            foreach (BoxCollider z in Physics.Zderzacze.Where(z => z.GetComponent<Rigidbody>() == null))
+            {
+                float? trafienie = z.Trafienie(transform.position, ruch, t);
+                if (trafienie != null)
+                {
+                    zderzacz = z;
+                    t = trafienie.Value;
+                }
+            }
+            transform.position = transform.position + ruch * t;
+            if (zderzacz != null)
             {
                 predkosc = new Vector3(0, 0, 0);
-                if (trafienie.zderzacz != dotykany)
+                if (zderzacz != dotykany)
                 {
                     foreach (MonoBehaviour skrypt in gameObject.komponenty.OfType<MonoBehaviour>().ToList())
                     {
-                        Engine.Wywolaj(skrypt, "OnCollisionEnter", new Collision { transform = trafienie.zderzacz.transform });
+                        Engine.Wywolaj(skrypt, "OnCollisionEnter", new Collision { transform = zderzacz.transform });
                     }
                 }
             }
-            dotykany = trafienie.zderzacz;
+            dotykany = zderzacz;
         }
     }
 
