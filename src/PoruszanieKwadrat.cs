@@ -130,7 +130,7 @@ public class PoruszanieKwadrat : MonoBehaviour
                         HP += 50;
                         if (HP > 255)
                         {
-                            HP -= 49;
+                            HP = 255;
                         }
                     }
                 }

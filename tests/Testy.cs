@@ -119,11 +119,11 @@ public class Testy
         Klatki(100);
         Assert.InRange(Vector3.Distance(a.transform.position, b.transform.position), 1.8f, 2f);
         Assert.True(a.HP < 255 && b.HP < 255);
-        a.HP = 100;
+        a.HP = 250;
         b.HP = 1;
         Klatki(50);
         Assert.DoesNotContain(b, Wszystkie<PoruszanieKwadrat>());
-        Assert.True(a.HP > 100);
+        Assert.Equal(255, a.HP);
     }
 
     [Fact]
