@@ -6,7 +6,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of shared/JOBS.md and the rules that they rest on, in the scene that the start builds.
+/// What the scripts do and the rules that they rest on, in the scene that the start builds.
 /// </summary>
 public class Testy
 {
