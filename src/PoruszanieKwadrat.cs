@@ -50,8 +50,7 @@ public class PoruszanieKwadrat : MonoBehaviour
             if (Vector3.Distance(transform.position, Przeciwnik.transform.position) > 2)
             {
                 atak = false;
-                Vector3 RuchKwadrat = transform.forward * 0.1f;
-                Kwadrat.Move(RuchKwadrat);
+                Kwadrat.Move(transform.forward * 0.1f);
             }
             else
             {
@@ -195,7 +194,7 @@ public class PoruszanieKwadrat : MonoBehaviour
                 {
                     if (obj.transform.GetInstanceID() != transform.GetInstanceID())
                     {
-                        Przeciwnik = obj.gameObject;
+                        Przeciwnik = obj;
                         break;
                     }
                 }

@@ -39,7 +39,6 @@ namespace UnityEngine
         }
 
         public Transform transform => (Transform)komponenty[0];
-        public GameObject gameObject => this;
         public bool activeInHierarchy => aktywny && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => aktywny = value;
         public T GetComponent<T>() => komponenty.OfType<T>().FirstOrDefault();
